@@ -218,15 +218,12 @@ namespace TimeTracker
 								ListViewItem curr_item = new ListViewItem(str);
 								report.Items.Add( curr_item );
 
-								// Counted before the hours parse, so a row whose hours field fails
-								// to parse still adds to the average's divisor but adds no hours.
-								add_avg_working_hours++;
-
 								// Caclculate stuff
 								try
 								{
 									double total_hours = double.Parse(str[2]);
 									avg_working_hours += total_hours;
+									add_avg_working_hours++;
 
 									// Find the longest week
 									if (total_hours > longest_week_hours)

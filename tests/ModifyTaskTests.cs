@@ -1,6 +1,9 @@
 using System.Windows.Forms;
 using Xunit;
 
+// libgdiplus and its fonts crash when forms are drawn on two threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TimeTracker
 {
 	public class ModifyTaskTests
