@@ -186,7 +186,7 @@ namespace TimeTracker
 		/// </summary>
 		private void refresh_view()
 		{
-			bool error_occured = true;
+			bool report_read = true;
 			
 			double avg_working_hours = 0;
 			int add_avg_working_hours = 0;
@@ -270,10 +270,10 @@ namespace TimeTracker
 			} 
 			catch
 			{
-				error_occured = false;
+				report_read = false;
 			}
 
-			if (!error_occured)
+			if (!report_read)
 			{
 				MessageBox.Show(this, "No reports found.");
 				
