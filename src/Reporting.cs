@@ -203,15 +203,12 @@ namespace TimeTracker
 					string input = null;
 					while (( input = reader.ReadLine()) != null)
 					{
-						string[] split = new string[] {"\t"};
-						char[] chars = split[0].ToCharArray();
-
 						string[] str = null;
 						try
 						{
 							// At most 16 fields; any further tabs stay inside the last one. Rows
 							// with fewer than 12 fields are skipped.
-							str = input.Split(chars, 16); 
+							str = input.Split(new char[] {'\t'}, 16); 
 
 							if (str.Length >= 12)
 							{
@@ -234,8 +231,7 @@ namespace TimeTracker
 										string date_start = str[0];
 										string date_start_end = str[1];
 
-										string[] split_dates = new string[] {"/"};
-										char[] dates_chars = split_dates[0].ToCharArray();
+										char[] dates_chars = new char[] {'/'};
 										string[] start_parts = date_start.Split(dates_chars, 3);
 										
 										if (start_parts.Length >= 3)
