@@ -189,7 +189,7 @@ namespace TimeTracker
 			bool report_read = true;
 			
 			double avg_working_hours = 0;
-			int add_avg_working_hours = 0;
+			int averaged_weeks = 0;
 
 			DateTime longest_week = DateTime.Now;
 			DateTime longest_week_end = DateTime.Now;
@@ -203,24 +203,24 @@ namespace TimeTracker
 					string input = null;
 					while (( input = reader.ReadLine()) != null)
 					{
-						string[] str = null;
+						string[] fields = null;
 						try
 						{
 							// At most 16 fields; any further tabs stay inside the last one. Rows
 							// with fewer than 12 fields are skipped.
-							str = input.Split(new char[] {'\t'}, 16); 
+							fields = input.Split(new char[] {'\t'}, 16); 
 
-							if (str.Length >= 12)
+							if (fields.Length >= 12)
 							{
-								ListViewItem curr_item = new ListViewItem(str);
+								ListViewItem curr_item = new ListViewItem(fields);
 								report.Items.Add( curr_item );
 
 								// Caclculate stuff
 								try
 								{
-									double total_hours = double.Parse(str[2]);
+									double total_hours = double.Parse(fields[2]);
 									avg_working_hours += total_hours;
-									add_avg_working_hours++;
+									averaged_weeks++;
 
 									// Find the longest week
 									if (total_hours > longest_week_hours)
@@ -228,25 +228,25 @@ namespace TimeTracker
 										// Only strictly greater totals get here, so on a tie the
 										// earlier week is kept.
 										longest_week_hours = total_hours;
-										string date_start = str[0];
-										string date_start_end = str[1];
+										string date_start = fields[0];
+										string date_end = fields[1];
 
 										char[] dates_chars = new char[] {'/'};
-										string[] start_parts = date_start.Split(dates_chars, 3);
+										string[] date_parts = date_start.Split(dates_chars, 3);
 										
-										if (start_parts.Length >= 3)
+										if (date_parts.Length >= 3)
 										{
 											// Dates are read as year/month/day; an unreadable one
 											// leaves the previous value, which starts as the
 											// current time.
-											longest_week = new DateTime(int.Parse(start_parts[0]), int.Parse(start_parts[1]), int.Parse(start_parts[2]));
+											longest_week = new DateTime(int.Parse(date_parts[0]), int.Parse(date_parts[1]), int.Parse(date_parts[2]));
 										}
 
-										start_parts = date_start_end.Split(dates_chars, 3);
+										date_parts = date_end.Split(dates_chars, 3);
 										
-										if (start_parts.Length >= 3)
+										if (date_parts.Length >= 3)
 										{
-											longest_week_end = new DateTime(int.Parse(start_parts[0]), int.Parse(start_parts[1]), int.Parse(start_parts[2]));
+											longest_week_end = new DateTime(int.Parse(date_parts[0]), int.Parse(date_parts[1]), int.Parse(date_parts[2]));
 										}
 									}
 								}
@@ -279,9 +279,9 @@ namespace TimeTracker
 			}
 
 			// An empty or all-skipped file leaves both status lines blank.
-			if (add_avg_working_hours > 0)
+			if (averaged_weeks > 0)
 			{
-				avg_working_hours = avg_working_hours / add_avg_working_hours;
+				avg_working_hours = avg_working_hours / averaged_weeks;
 
 				// For example, 136 hours over 3 weeks gives 45.33.
 				avg_working_hours = Math.Round( avg_working_hours, 2 );
